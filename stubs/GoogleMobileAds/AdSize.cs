@@ -1,0 +1,7 @@
+// Stands in for the ads plug-in's banner size; the game only names the type.
+namespace GoogleMobileAds.Api
+{
+	public class AdSize
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Stands in for the games-services plug-in's turn-based match; the game only names the type.
+namespace GooglePlayGames.BasicApi.Multiplayer
+{
+	public class TurnBasedMatch
+	{
+	}
+}
