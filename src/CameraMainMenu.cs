@@ -162,7 +162,7 @@ public class CameraMainMenu : MonoBehaviour {
 
         LoadParameters.parametersAreLoaded = false;
         LoadParameters.posicionActivada = false;
-        if(GameManager.Tipo_carrera_actual == GameManager.Tipo_carrera.league){
+        if(GameManager.Tipo_carrera_actual == GameManager.Tipos_Carrera.Campeonato){
             int posicion = 0;
             
             if (levelIsTorneos && Configuracion.startGame) {
@@ -268,7 +268,7 @@ public class CameraMainMenu : MonoBehaviour {
                 canvasObject.GetComponent<Animator>().SetBool ("showCanvas", true);
                 canvasObject.GetComponent<Animator>().speed = speedAnimation;
 
-                if(GameManager.Tipo_carrera_actual == GameManager.Tipo_carrera.league){
+                if(GameManager.Tipo_carrera_actual == GameManager.Tipos_Carrera.Campeonato){
                     // The button path is built from the one-based stage number, the terrain and
                     // the race type, so the scene hierarchy has to match these names.
                     str = "Stage_" + (LoadParameters.numStage + 1).ToString() + "/Parrilla/" + StartGame.terrain + "/Frontal/Button";

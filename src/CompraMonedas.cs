@@ -46,6 +46,7 @@ public class CompraMonedas : MonoBehaviour {
 	//***********************************************************************************************
 	void Awake () {
 		CompraMonedasScript = this;
+		if(InAppManager.InAppManagerScript != null){InAppManager.InAppManagerScript.CanvasMonedas = gameObject;}
 	}
 	//***********************************************************************************************
 	// Use this for initialization

@@ -36,6 +36,7 @@ public class CompraPatrocinios : MonoBehaviour {
 	//***********************************************************************************************
 	void Awake () {
 		CompraPatrociniosScript = this;
+		if(InAppManager.InAppManagerScript != null){InAppManager.InAppManagerScript.CanvasPatrocinios = gameObject;}
 	}
 	//***********************************************************************************************
 	// Use this for initialization

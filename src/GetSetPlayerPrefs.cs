@@ -577,7 +577,7 @@ public class GetSetPlayerPrefs : MonoBehaviour
     }
     public static void SetDificultadGeneral(int dificultad, int victorias, int derrotas)
     {
-        PlayerPrefs.SetInt("Dificultad", dificultad);
+        PlayerPrefs.SetInt("DificultadGeneral", dificultad);
         PlayerPrefs.SetInt("VictoriasConsecutivas", victorias);
         PlayerPrefs.SetInt("DerrotasConsecutivas", derrotas);
     }

@@ -253,7 +253,7 @@ public class LoadCampeonatos : MonoBehaviour {
 		// The debug flag unlocks every championship whatever the star count.
 		if (GameManager.numeroEstrellasTotales >= datosCampeonato [numChampionship].estrellas || GameManager.debug_todosLosRetosDesbloqueados) {				
 			
-			GameManager.Tipo_carrera_actual = GameManager.Tipos_Carrera.Reto;
+			GameManager.Tipo_carrera_actual = GameManager.Tipos_Carrera.Campeonato;
 			
 			FadeScenes.FadeScenesscript.fadein ("TORNEO");   
 		} else {
