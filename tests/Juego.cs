@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>Starts the game as example/ does, on an empty world.</summary>
+static class Juego
+{
+	/// <summary>Empties the world (and the saved data unless kept), then runs the loader scene until the entry menu is built.</summary>
+	public static void Arrancar(bool motos = false, bool conservarDatos = false)
+	{
+		Host.Reset(conservarDatos);
+		StartGame.MiniBikers = motos;
+		DailyAchievement.vistoPorPrimeraVez = false;
+		Host.LevelLoaded += nivel => { if (nivel == "Entrada") Escenas.Entrada(); };
+		Escenas.Cargador();
+		while (Application.loadedLevelName != "Entrada") Host.Step();
+		Host.Step();
+	}
+}
