@@ -13,12 +13,12 @@ using Prime31;
 
 public class InAppManager : MonoBehaviourGUI
 {
-    public static int _cantidadMiniPackMonedas;
-    public static int _cantidadFavouritePackMonedas;
-    public static int _cantidadLargePackMonedas;
-    public static int _cantidadDeluxePackMonedas;
-    public static int _cantidadPremiumPackMonedas;
-    public static int _cantidadFreePackMonedas;
+    public static int _cantidadMiniPackMonedas = 1000;
+    public static int _cantidadFavouritePackMonedas = 3500;
+    public static int _cantidadLargePackMonedas = 12000;
+    public static int _cantidadDeluxePackMonedas = 40000;
+    public static int _cantidadPremiumPackMonedas = 120000;
+    public static int _cantidadFreePackMonedas = 250;
 
     public static float mdcoinpack1;
     public static float mdcoinpack2;
@@ -26,9 +26,9 @@ public class InAppManager : MonoBehaviourGUI
     public static float mdcoinpack4;
     public static float mdcoinpack5;
 
-    public static int _cantidadMiniPackPatrocinios;
-    public static int _cantidadFavouritePackPatrocinios;
-    public static int _cantidadFreePackPatrocinios;
+    public static int _cantidadMiniPackPatrocinios = 5;
+    public static int _cantidadFavouritePackPatrocinios = 20;
+    public static int _cantidadFreePackPatrocinios = 1;
 
     public static float mdsponsorpack1;
     public static float mdsponsorpack2;

@@ -41,11 +41,13 @@ namespace UnityEngine
 		public static void Reset(bool keepSavedData = false)
 		{
 			InvariantCulture();
-			foreach (GameObject go in objects)
-			{
-				go.m_Destroyed = true;
-				foreach (Component c in go.m_Components) c.m_Destroyed = true;
-			}
+			// The world is torn down as the engine does it: scripts get OnDisable and OnDestroy.
+			foreach (GameObject go in objects.ToArray())
+				if (!go.m_Destroyed && go.transform.m_Parent == null)
+				{
+					try { DestroyNow(go); }
+					catch (Exception e) { Debug.LogError(e); }
+				}
 			objects.Clear(); coroutines.Clear(); destroyQueue.Clear();
 			inFrame = false; pendingLevel = null; fixedAccumulator = 0; QuitRequested = false; LevelLoaded = null; Language = null;
 			Time.Reset(); Input.Reset(); Screen.Reset(); Application.loadedLevelName = "";
