@@ -6,9 +6,6 @@ using Xunit;
 
 public class TiendaTests
 {
-	// Host.Reset does not send OnDisable, so every earlier start's InAppManager stays subscribed to the billing events
-	// and a purchase event reaches those dead managers too (NullReferenceException in Error_fin/Comprado).
-
 	// A new process: no store answer and no prices yet. The store's own products go in before the start.
 	static void Arrancar(bool motos = false, string[] compras = null, params string[] productosYPrecios)
 	{
