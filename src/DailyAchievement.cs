@@ -58,9 +58,6 @@ public class DailyAchievement : MonoBehaviour
         // and resets the completed flag.
         if (tiempoClave > 86400)
         {
-            // Resetting to 0 first means the search starts at index 1, so index 0 is never picked
-            // unless it is the only daily entry.
-            indiceLogroDaily = 0;
             indiceLogroDaily = dameSiguienteRetoDiarioDisponible();
 
             PlayerPrefs.SetInt("indiceLogroDaily", indiceLogroDaily);

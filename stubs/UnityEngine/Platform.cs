@@ -1,6 +1,7 @@
 // Stand-in for the game engine's platform services: Time, Application, PlayerPrefs, Resources, Screen, SystemInfo, QualitySettings, Debug, Input, WWW, AndroidJavaClass.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Http;
@@ -77,10 +78,10 @@ namespace UnityEngine
 			{
 				if (data != null) return data;
 				data = new Dictionary<string, object>();
+				// Each value is kept with its type: an int, a float ("f" before its digits) or a string ("s").
 				if (File.Exists(FilePath))
-					foreach (KeyValuePair<string, JsonElement> kv in JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(FilePath)))
-						data[kv.Key] = kv.Value.ValueKind == JsonValueKind.String ? kv.Value.GetString()
-							: kv.Value.TryGetInt32(out int i) && !kv.Value.GetRawText().Contains(".") ? (object)i : (object)kv.Value.GetSingle();
+					foreach (KeyValuePair<string, string> kv in JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FilePath)))
+						data[kv.Key] = kv.Value[0] == 's' ? kv.Value.Substring(1) : kv.Value[0] == 'f' ? (object)float.Parse(kv.Value.Substring(1), CultureInfo.InvariantCulture) : int.Parse(kv.Value, CultureInfo.InvariantCulture);
 				return data;
 			}
 		}
@@ -106,7 +107,10 @@ namespace UnityEngine
 		public static void Save()
 		{
 			Directory.CreateDirectory(Application.persistentDataPath);
-			File.WriteAllText(FilePath, JsonSerializer.Serialize(Data));
+			var file = new Dictionary<string, string>();
+			foreach (KeyValuePair<string, object> kv in Data)
+				file[kv.Key] = kv.Value is string ? "s" + kv.Value : kv.Value is float ? "f" + ((float)kv.Value).ToString("R", CultureInfo.InvariantCulture) : ((int)kv.Value).ToString(CultureInfo.InvariantCulture);
+			File.WriteAllText(FilePath, JsonSerializer.Serialize(file));
 		}
 	}
 
