@@ -630,7 +630,7 @@ public class PistaTests
 	}
 
 	[Fact]
-	public void PlayAnimation_PlaysTheDefaultClipAtStart()
+	public void PlayAnimation_PlaysItsAnimationAtStart()
 	{
 		Carrera.Nueva();
 		var bandera = new GameObject("Bandera");
@@ -638,7 +638,6 @@ public class PistaTests
 		bandera.AddComponent<playAnimation>();
 		Host.Step();
 		Assert.True(anim.isPlaying);
-		Assert.Equal("default", anim.playing);
 	}
 
 	[Fact]

@@ -26,7 +26,6 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original) { return Host.Clone(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Host.Clone(original, position, rotation); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Host.Clone(original, null, null); }
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { if (obj != null) Host.destroyQueue.Add(new KeyValuePair<Object, float>(obj, Time.time + t)); }
 		public static void DontDestroyOnLoad(Object target)
@@ -35,7 +34,6 @@ namespace UnityEngine
 			if (go != null) go.transform.root.gameObject.m_DontDestroy = true;
 		}
 		public static Object FindObjectOfType(Type type) { Object[] all = FindObjectsOfType(type); return all.Length > 0 ? all[0] : null; }
-		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			var found = new List<Object>();
@@ -88,8 +86,6 @@ namespace UnityEngine
 				return p == null || p.gameObject.activeInHierarchy;
 			}
 		}
-		public bool CompareTag(string t) { return tag == t; }
-
 		public void SetActive(bool value)
 		{
 			if (m_ActiveSelf == value) return;
@@ -121,8 +117,6 @@ namespace UnityEngine
 			foreach (Component c in m_Components) if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
 			return null;
 		}
-		public T[] GetComponents<T>() { return m_Components.FindAll(c => c is T && !c.m_Destroyed).ConvertAll(c => (T)(object)c).ToArray(); }
-		public T GetComponentInChildren<T>() { T[] all = GetComponentsInChildren<T>(); return all.Length > 0 ? all[0] : default(T); }
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
@@ -150,9 +144,6 @@ namespace UnityEngine
 			if (!Host.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
-		public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
 		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
 		{
 			bool received = false;
@@ -173,14 +164,12 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public static GameObject FindWithTag(string tag) { return Host.objects.Find(g => g.activeInHierarchy && g.tag == tag); }
 
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 	}
 
 	public class Component : Object
@@ -191,27 +180,19 @@ namespace UnityEngine
 		public Transform transform { get { return m_GameObject.transform; } }
 		public override string name { get { return m_GameObject.name; } set { m_GameObject.name = value; } }
 		public string tag { get { return m_GameObject.tag; } set { m_GameObject.tag = value; } }
-		public bool CompareTag(string t) { return m_GameObject.tag == t; }
 
 		public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
-		public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
-		public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
 		public void SendMessage(string methodName) { m_GameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { m_GameObject.SendMessage(methodName, value); }
-		public void SendMessage(string methodName, SendMessageOptions options) { m_GameObject.SendMessage(methodName, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { m_GameObject.SendMessage(methodName, value, options); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { m_GameObject.SendMessageUpwards(methodName, value, options); }
 
 		public Rigidbody rigidbody { get { return m_GameObject.rigidbody; } }
 		public Renderer renderer { get { return m_GameObject.renderer; } }
 		public Animation animation { get { return m_GameObject.animation; } }
 		public AudioSource audio { get { return m_GameObject.audio; } }
 		public Collider collider { get { return m_GameObject.collider; } }
-		public Camera camera { get { return m_GameObject.camera; } }
 	}
 
 	public class Behaviour : Component
@@ -238,9 +219,6 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine); }
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.m_Done = true; }
-		public void StopAllCoroutines() { Host.StopCoroutines(this); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class YieldInstruction { }
@@ -260,6 +238,4 @@ namespace UnityEngine
 		internal float m_Seconds;
 		public WaitForSeconds(float seconds) { m_Seconds = seconds; }
 	}
-
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
 }

@@ -38,20 +38,13 @@ namespace UnityEngine
 		public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && v is bool && (bool)v; }
 		public void SetFloat(string name, float value) { parameters[name] = value; }
 		public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
-		public void SetInteger(string name, int value) { parameters[name] = value; }
-		public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) && v is int ? (int)v : 0; }
-		public void SetTrigger(string name) { parameters[name] = true; }
 		public void Play(string stateName) { playingState = stateName; }
 	}
 
 	public class Animation : Behaviour
 	{
-		public string clip = "default";
 		public bool isPlaying { get; private set; }
-		public string playing { get; private set; }
-		public bool Play() { return Play(clip); }
-		public bool Play(string animation) { isPlaying = true; playing = animation; return true; }
-		public void Stop() { isPlaying = false; }
+		public bool Play() { isPlaying = true; return true; }
 	}
 
 	public class AudioClip : Object
@@ -64,14 +57,12 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f, pitch = 1f;
-		public bool loop, mute, playOnAwake;
+		public bool loop, mute;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = clip != null; }
 		public void Stop() { isPlaying = false; }
 		public void Pause() { isPlaying = false; }
 		public void UnPause() { isPlaying = clip != null; }
-		public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1f); }
-		public void PlayOneShot(AudioClip c, float volumeScale) { clip = c; isPlaying = c != null; }
 	}
 
 	public class ParticleSystem : Component
@@ -91,7 +82,7 @@ namespace UnityEngine
 		public Mesh() { }
 		public Mesh(string name) { m_Name = name; }
 	}
-	public class MeshFilter : Component { public Mesh mesh, sharedMesh; }
+	public class MeshFilter : Component { public Mesh mesh; }
 
 	public class Sprite : Object
 	{
@@ -103,8 +94,7 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity, angularVelocity;
-		public float mass = 1f, drag, angularDrag = 0.05f;
-		public bool isKinematic, useGravity = true;
+		public float mass = 1f, drag;
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode) { velocity += Change(force, mode); }
 		public void AddTorque(Vector3 torque) { AddTorque(torque, ForceMode.Force); }
@@ -131,19 +121,12 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 		public PhysicMaterial sharedMaterial;
-		public PhysicMaterial material { get { return sharedMaterial; } set { sharedMaterial = value; } }
-		public Rigidbody attachedRigidbody { get { return gameObject.GetComponentInParent<Rigidbody>(); } }
-		public new Rigidbody rigidbody { get { return attachedRigidbody; } }
+		/// <summary>The body it belongs to: on its object or a parent.</summary>
+		public new Rigidbody rigidbody { get { return gameObject.GetComponentInParent<Rigidbody>(); } }
 	}
-	public class BoxCollider : Collider { }
 
-	public struct ContactPoint
-	{
-		public Vector3 point, normal;
-		public Collider thisCollider, otherCollider;
-	}
+	public struct ContactPoint { }
 
 	/// <summary>What a collision message carries: the other object and its parts.</summary>
 	public class Collision
@@ -153,28 +136,21 @@ namespace UnityEngine
 		public Transform transform { get { return gameObject.transform; } }
 		public Collider collider { get { return gameObject.GetComponent<Collider>(); } }
 		public Rigidbody rigidbody { get { return gameObject.GetComponentInParent<Rigidbody>(); } }
-		public ContactPoint[] contacts = new ContactPoint[0];
-		public Vector3 relativeVelocity;
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public static class Physics
 	{
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { return Raycast(origin, direction, out hitInfo, Mathf.Infinity); }
-
-		/// <summary>The nearest enabled collider whose box the ray crosses within maxDistance.</summary>
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
+		/// <summary>The nearest enabled collider whose box the ray crosses.</summary>
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
 		{
 			hitInfo = new RaycastHit();
 			Vector3 d = direction.normalized;
-			float best = maxDistance;
+			float best = float.PositiveInfinity;
 			foreach (GameObject go in Host.objects)
 			{
 				if (!go.activeInHierarchy) continue;
@@ -188,7 +164,7 @@ namespace UnityEngine
 						&& Slab(origin.z, d.z, center.z, half.z, ref tMin, ref tMax) && tMin <= best)
 					{
 						best = tMin;
-						hitInfo = new RaycastHit { collider = col, point = origin + d * tMin, distance = tMin };
+						hitInfo = new RaycastHit { collider = col };
 					}
 				}
 			}

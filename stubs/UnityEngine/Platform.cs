@@ -17,18 +17,14 @@ namespace UnityEngine
 		public static float timeScale = 1f;
 		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount;
-		public static float realtimeSinceStartup { get { return unscaledTime; } }
 		internal static void Reset() { deltaTime = unscaledDeltaTime = time = unscaledTime = 0; timeScale = 1; fixedDeltaTime = 0.02f; frameCount = 0; }
 	}
 
 	public enum SystemLanguage { Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown }
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor }
 
 	public static class Application
 	{
 		public static string loadedLevelName = "";
-		public static bool isEditor { get { return false; } }
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); } }
 		public static string persistentDataPath { get { return Path.Combine(dataPath, "PersistentData"); } }
 
@@ -120,7 +116,6 @@ namespace UnityEngine
 		public TextAsset() { }
 		public TextAsset(string text) { m_Text = text; }
 		public string text { get { return m_Text; } }
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(m_Text); } }
 		public override string ToString() { return m_Text; }
 	}
 
@@ -141,15 +136,13 @@ namespace UnityEngine
 			if (asset != null) loaded[path] = asset;
 			return asset;
 		}
-		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 	}
 
 	public static class Screen
 	{
 		public static int width = 1920, height = 1080;
-		public static bool fullScreen = true;
-		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
-		internal static void Reset() { width = 1920; height = 1080; fullScreen = true; }
+		public static void SetResolution(int w, int h, bool fullScreen) { width = w; height = h; }
+		internal static void Reset() { width = 1920; height = 1080; }
 	}
 
 	public enum DeviceType { Unknown, Handheld, Console, Desktop }
@@ -160,14 +153,12 @@ namespace UnityEngine
 		public static DeviceType deviceType { get { return DeviceType.Desktop; } }
 		public static string deviceModel { get { return Environment.MachineName + " (" + RuntimeInformation.OSArchitecture + ")"; } }
 		public static string operatingSystem { get { return RuntimeInformation.OSDescription; } }
-		public static int processorCount { get { return Environment.ProcessorCount; } }
 	}
 
 	public static class QualitySettings
 	{
 		internal static int level;
 		public static void SetQualityLevel(int index) { level = index; }
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
 		public static int GetQualityLevel() { return level; }
 	}
 
@@ -175,27 +166,22 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.Error.WriteLine(message); }
-		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
 	}
 
-	public enum KeyCode { None, Backspace, Tab, Return, Escape, Space, Alpha0, Alpha1, Alpha2, Alpha3, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, UpArrow, DownArrow, RightArrow, LeftArrow, Mouse0, Mouse1 }
+	public enum KeyCode { Return, Space, R, Y, RightArrow, LeftArrow }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch
 	{
-		public int fingerId;
-		public Vector2 position, deltaPosition;
 		public TouchPhase phase;
-		public int tapCount;
 	}
 
-	/// <summary>Reads what the host set: keys pressed or released this frame, held keys, axes, mouse buttons, touches and pad names.</summary>
+	/// <summary>Reads what the host set: keys pressed or released this frame, axes, mouse buttons, touches and pad names.</summary>
 	public static class Input
 	{
 		internal static HashSet<KeyCode> pendingDown = new HashSet<KeyCode>(), pendingUp = new HashSet<KeyCode>();
-		static HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>(), held = new HashSet<KeyCode>();
+		static HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 		internal static Dictionary<string, float> axes = new Dictionary<string, float>();
 		internal static Dictionary<int, bool> mouse = new Dictionary<int, bool>();
 		internal static Touch[] touches = new Touch[0];
@@ -205,18 +191,16 @@ namespace UnityEngine
 		{
 			down = new HashSet<KeyCode>(pendingDown); up = new HashSet<KeyCode>(pendingUp);
 			pendingDown.Clear(); pendingUp.Clear();
-			held.UnionWith(down); held.ExceptWith(up);
 		}
 		internal static void EndFrame() { down.Clear(); up.Clear(); }
 		internal static void Reset()
 		{
-			pendingDown.Clear(); pendingUp.Clear(); down.Clear(); up.Clear(); held.Clear();
+			pendingDown.Clear(); pendingUp.Clear(); down.Clear(); up.Clear();
 			axes.Clear(); mouse.Clear(); touches = new Touch[0]; joysticks = new string[0];
 		}
 
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
 		public static bool GetMouseButton(int button) { bool v; return mouse.TryGetValue(button, out v) && v; }
 		public static int touchCount { get { return touches.Length; } }
@@ -224,42 +208,33 @@ namespace UnityEngine
 		public static string[] GetJoystickNames() { return (string[])joysticks.Clone(); }
 	}
 
-	/// <summary>A real download over HTTP (through the machine's or HttpClient.DefaultProxy's proxy setting), with progress.</summary>
-	public class WWW : IDisposable
+	/// <summary>A real download over HTTP (through the proxy that HttpClient.DefaultProxy or the machine sets), with its progress.</summary>
+	public class WWW
 	{
-		static readonly HttpClient client = new HttpClient();
 		volatile bool m_Done;
 		float m_Progress;
-		byte[] m_Bytes = new byte[0];
-		public string url { get; private set; }
-		public string error { get; private set; }
 
 		public WWW(string url)
 		{
-			this.url = url;
 			Task.Run(async () =>
 			{
 				try
 				{
+					using (var client = new HttpClient())
 					using (HttpResponseMessage response = await client.GetAsync(url, HttpCompletionOption.ResponseHeadersRead))
+					using (Stream s = await response.EnsureSuccessStatusCode().Content.ReadAsStreamAsync())
 					{
-						response.EnsureSuccessStatusCode();
-						long total = response.Content.Headers.ContentLength ?? -1;
-						var buffer = new MemoryStream();
-						using (Stream s = await response.Content.ReadAsStreamAsync())
+						long total = response.Content.Headers.ContentLength ?? -1, read = 0;
+						var chunk = new byte[8192];
+						int n;
+						while ((n = await s.ReadAsync(chunk, 0, chunk.Length)) > 0)
 						{
-							var chunk = new byte[8192];
-							int n;
-							while ((n = await s.ReadAsync(chunk, 0, chunk.Length)) > 0)
-							{
-								buffer.Write(chunk, 0, n);
-								if (total > 0) m_Progress = (float)buffer.Length / total;
-							}
+							read += n;
+							if (total > 0) m_Progress = (float)read / total;
 						}
-						m_Bytes = buffer.ToArray();
 					}
 				}
-				catch (Exception e) { error = e.Message; }
+				catch (Exception e) { Debug.LogError("WWW " + url + ": " + e.Message); }
 				m_Progress = 1f;
 				m_Done = true;
 			});
@@ -267,18 +242,14 @@ namespace UnityEngine
 
 		public bool isDone { get { return m_Done; } }
 		public float progress { get { return m_Progress; } }
-		public byte[] bytes { get { return m_Bytes; } }
-		public string text { get { return System.Text.Encoding.UTF8.GetString(m_Bytes); } }
-		public void Dispose() { }
 		/// <summary>Escapes a text for a URL, spaces as '+'.</summary>
 		public static string EscapeURL(string s) { return WebUtility.UrlEncode(s); }
 	}
 
 	/// <summary>No Java VM here: keeps the class name it was made for.</summary>
-	public class AndroidJavaClass : IDisposable
+	public class AndroidJavaClass
 	{
 		internal readonly string className;
 		public AndroidJavaClass(string className) { this.className = className; }
-		public void Dispose() { }
 	}
 }

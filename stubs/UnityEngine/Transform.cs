@@ -5,8 +5,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum Space { World, Self }
-
 	public class Transform : Component, IEnumerable
 	{
 		[NonSerialized] internal Transform m_Parent;
@@ -32,12 +30,8 @@ namespace UnityEngine
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale); } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public Transform parent { get { return m_Parent; } set { SetParent(value, true); } }
-		public void SetParent(Transform p) { SetParent(p, true); }
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			Vector3 pos = position;
@@ -65,7 +59,6 @@ namespace UnityEngine
 			return t;
 		}
 		public Transform FindChild(string n) { return Find(n); }
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.m_Parent) if (t == p) return true; return false; }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 		public Vector3 InverseTransformPoint(Vector3 p)
@@ -73,21 +66,11 @@ namespace UnityEngine
 			Vector3 s = lossyScale, v = Quaternion.Inverse(rotation) * (p - position);
 			return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
 		}
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-		public void Rotate(Vector3 euler) { Rotate(euler, Space.Self); }
-		public void Rotate(Vector3 euler, Space relativeTo)
-		{
-			if (relativeTo == Space.Self) m_LocalRotation = m_LocalRotation * Quaternion.Euler(euler);
-			else rotation = Quaternion.Euler(euler) * rotation;
-		}
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-		public void Translate(Vector3 translation, Space relativeTo)
-		{
-			position += relativeTo == Space.Self ? rotation * translation : translation;
-		}
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
+		/// <summary>Turns around its own axes.</summary>
+		public void Rotate(float x, float y, float z) { m_LocalRotation = m_LocalRotation * Quaternion.Euler(x, y, z); }
+		/// <summary>Moves along its own axes.</summary>
+		public void Translate(Vector3 translation) { position += rotation * translation; }
 	}
 
 	/// <summary>Every object of the stand-in carries a RectTransform; anchoredPosition is the local x and y.</summary>

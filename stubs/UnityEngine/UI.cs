@@ -9,7 +9,6 @@ namespace UnityEngine.UI
 	public class Text : Graphic
 	{
 		public string text = "";
-		public int fontSize = 14;
 		public TextAnchor alignment;
 	}
 
@@ -19,10 +18,7 @@ namespace UnityEngine.UI
 		public float fillAmount = 1f;
 	}
 
-	public class ScrollRect : Behaviour
-	{
-		public RectTransform content;
-	}
+	public class ScrollRect : Behaviour { }
 }
 
 namespace UnityEngine.EventSystems
