@@ -113,7 +113,7 @@ namespace UnityEngine
 		/// <summary>Sends OnApplicationPause(paused) to every script, as when the app goes to background and back.</summary>
 		public static void Pause(bool paused) { Broadcast("OnApplicationPause", paused); }
 
-		/// <summary>Steps frames until the given game time has passed.</summary>
+		/// <summary>Steps frames of dt for that many seconds.</summary>
 		public static void Run(float seconds, float dt = 1f / 60f)
 		{
 			for (float t = 0; t < seconds - 1e-5f; t += dt) Step(dt);
@@ -297,8 +297,6 @@ namespace UnityEngine
 			if (c.m_Owner.m_Destroyed || !c.m_Owner.gameObject.activeInHierarchy) { c.m_Done = true; return false; }
 			object w = c.m_Waiting;
 			if (w is WaitForSeconds) return Time.time + 1e-5f >= c.m_ResumeAt;
-			if (w is Coroutine) return ((Coroutine)w).m_Done;
-			if (w is WWW) return ((WWW)w).isDone;
 			return Time.frameCount > c.m_ResumeFrame;
 		}
 
