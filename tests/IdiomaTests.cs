@@ -3,10 +3,10 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Starts the game with a saved language choice, so the texts a test reads do not depend on this machine's LANG.</summary>
+/// <summary>Starts the game with a saved language choice.</summary>
 static class EnIdioma
 {
-	public static void Arrancar(string idioma = "English")
+	public static void Arrancar(string idioma)
 	{
 		Host.Reset();
 		PlayerPrefs.SetString("IdiomaElegido", idioma);
@@ -78,7 +78,7 @@ public class IdiomaTests
 	[Fact]
 	public void TheSettingsScreenSwitchesThroughAllFifteenLanguageFiles()
 	{
-		EnIdioma.Arrancar("English");
+		Juego.Arrancar();
 		Opciones o = Opciones.OpcionesScript;
 		Text titulo = o.transform.Find("ventana/TextTitulo").GetComponent<Text>();
 		var titulos = new HashSet<string>();

@@ -6,7 +6,7 @@ public class MenuSuperiorTests
 	[Fact]
 	public void TheBarShowsStarsInChampionshipsPointsOtherwiseAndUnlimitedSponsorsAsText()
 	{
-		EnIdioma.Arrancar();
+		Juego.Arrancar();
 		ActualizaMenuSuperior barra = ActualizaMenuSuperior.ActualizaMenuSuperiorScript;
 		GameManager.Tipo_carrera_actual = GameManager.Tipos_Carrera.Campeonato;
 		GameManager.estrellas = 7;
@@ -29,7 +29,7 @@ public class MenuSuperiorTests
 	[Fact]
 	public void AFinishedSeasonKeepsTheBestScoreOfItsDifficulty()
 	{
-		EnIdioma.Arrancar();
+		Juego.Arrancar();
 		ActualizaMenuSuperior barra = ActualizaMenuSuperior.ActualizaMenuSuperiorScript;
 		GameManager.Tipo_carrera_actual = GameManager.Tipos_Carrera.Temporada;
 		LoadParameters.numStages = 3;
@@ -59,7 +59,7 @@ public class MenuSuperiorTests
 	[Fact]
 	public void ButtonActionLocksAgainstDoubleTapsAndOpensTheCoinAndSponsorWindows()
 	{
-		EnIdioma.Arrancar();
+		Juego.Arrancar();
 		ActualizaMenuSuperior barra = ActualizaMenuSuperior.ActualizaMenuSuperiorScript;
 		barra.menuCampeonatos = new GameObject("MenuCampeonatos");
 		barra.canvasMonedas.SetActive(false);
@@ -95,7 +95,7 @@ public class MenuSuperiorTests
 	[Fact]
 	public void BackWindowGoesWhereEachSceneSays()
 	{
-		EnIdioma.Arrancar();
+		Juego.Arrancar();
 		Camera.main.gameObject.SetActive(false);
 		DragCamera coches = Host.Spawn<DragCamera>("Main Camera");
 		GameManager.buttonBackState = 301;

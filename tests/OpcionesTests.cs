@@ -21,9 +21,9 @@ static class Salida
 
 public class OpcionesTests
 {
-	static Opciones Abrir(string idioma = "English")
+	static Opciones Abrir()
 	{
-		EnIdioma.Arrancar(idioma);
+		Juego.Arrancar();
 		return Opciones.OpcionesScript;
 	}
 
@@ -107,7 +107,8 @@ public class OpcionesTests
 	public void IdiomasRelocalizesTheScreenTheAchievementsTheDailyChallengeAndTheOtherMenus()
 	{
 		// The Japanese file holds only the settings labels, so achievements read English until the switch.
-		Opciones o = Abrir("Japanese");
+		EnIdioma.Arrancar("Japanese");
+		Opciones o = Opciones.OpcionesScript;
 		Assert.Equal("First Victory", GameManager.listaLogros[0].title);
 		AchievementListAutoSize.tengoQueRecargarListaLogros = false;
 
