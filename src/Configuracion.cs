@@ -25,6 +25,7 @@ public class Configuracion : MonoBehaviour
 		quality = q;
 		QualitySettings.SetQualityLevel(q);
 		PlayerPrefs.SetInt("Calidad_Grafica", q);
+		PlayerPrefs.SetInt("CalidadAutomatica", calidadAutomatica);
 	}
 
 	/// <summary>

@@ -412,8 +412,8 @@ public class GetSetPlayerPrefs : MonoBehaviour
         {
             GameManager.No_Publicidad = true;
         }
-        // The -1 default is not written back, so the key stays absent until something else saves
-        // it.
+        // With no saved daily achievement (a first run or a reset), the search starts from -1, so
+        // the first daily achievement is taken and saved.
         if (PlayerPrefs.HasKey("indiceLogroDaily"))
         {
             DailyAchievement.indiceLogroDaily = PlayerPrefs.GetInt("indiceLogroDaily");
@@ -421,6 +421,8 @@ public class GetSetPlayerPrefs : MonoBehaviour
         else
         {
             DailyAchievement.indiceLogroDaily = -1;
+            DailyAchievement.indiceLogroDaily = DailyAchievement.dameSiguienteRetoDiarioDisponible();
+            PlayerPrefs.SetInt("indiceLogroDaily", DailyAchievement.indiceLogroDaily);
         }
         if (PlayerPrefs.HasKey("logroDailyCompletado"))
         {

@@ -3,8 +3,9 @@ using System.Collections;
 using SimpleJSON;
 
 /// <summary>
-/// The game's start, in the loader scene. Awake builds the achievement list; Start waits for the
-/// language and the saved data to load, settles the daily achievement and fades to the entry menu.
+/// The game's start, in the loader scene. Awake builds the achievement list, which the saved data
+/// needs to pick the daily achievement; Start waits for the language and the saved data to load
+/// and fades to the entry menu.
 /// </summary>
 public class StartGame : MonoBehaviour
 {
@@ -58,12 +59,6 @@ public class StartGame : MonoBehaviour
 		while (!IdiomaManager.scriptIdiomaManagerLoaded || !GetSetPlayerPrefs.scriptGetSetPlayerPrefsLoaded)
 		{
 			yield return null;
-		}
-		// -1 means no daily achievement was ever picked: the first daily one is taken and saved.
-		if (DailyAchievement.indiceLogroDaily == -1)
-		{
-			DailyAchievement.indiceLogroDaily = DailyAchievement.dameSiguienteRetoDiarioDisponible();
-			PlayerPrefs.SetInt("indiceLogroDaily", DailyAchievement.indiceLogroDaily);
 		}
 		FadeScenes.FadeScenesscript.fadein("ENTRADA");
 	}

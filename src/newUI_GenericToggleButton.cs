@@ -51,15 +51,19 @@ public class newUI_GenericToggleButton : MonoBehaviour
         {
             case "RACELINE":
                 GameManager.showRaceLine = ButtonToggle(buttonPressed);
+                GetSetPlayerPrefs.SetGenericPlayerPref("ShowRaceLine", GameManager.showRaceLine);
                 break;
             case "TRANSPARENCY":
                 GameManager.transparencyButtons = ButtonToggle(buttonPressed);
+                GetSetPlayerPrefs.SetGenericPlayerPref("TransparencyButtons", GameManager.transparencyButtons);
                 break;
             case "INVCONTROLS":
                 GameManager.invertedButtons = ButtonToggle(buttonPressed);
+                GetSetPlayerPrefs.SetGenericPlayerPref("InvertedButtons", GameManager.invertedButtons);
                 break;
             case "ONEBUTTONGAS":
                 GameManager.showButtonGas = ButtonToggle(buttonPressed);
+                GetSetPlayerPrefs.SetGenericPlayerPref("ShowButtonGas", GameManager.showButtonGas);
                 break;
         }
     }

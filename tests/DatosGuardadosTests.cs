@@ -29,8 +29,7 @@ public class DatosGuardadosTests
 		Assert.Equal(1, GameManager.numTorneoHotRace);
 		Assert.True(GameManager.puedoJugarHotRace);
 		Assert.Equal(-1, GameManager.diffSeleccionada);
-		Assert.Equal(-1, DailyAchievement.indiceLogroDaily);
-		Assert.False(PlayerPrefs.HasKey("indiceLogroDaily"));
+		Assert.Equal(DailyAchievement.indiceLogroDaily, PlayerPrefs.GetInt("indiceLogroDaily", -1));
 		Assert.Equal("0,0,0,0,0,0,0,0", PlayerPrefs.GetString("PuntosTemporada"));
 		Assert.Equal("0,0,0,0", CalidadSegunFPS.calidadesBetadas);
 		Assert.Equal(0, PlayerPrefs.GetInt("Calidad_Grafica"));
@@ -51,6 +50,7 @@ public class DatosGuardadosTests
 		PlayerPrefs.SetString("PuntosTemporada", "1,2,3,4,5,6,7,8");
 		PlayerPrefs.SetString("CocheTemporadaClase", "Ana,1,2,Rojo,1:00.50,25,10,60.5¢Luis,2,1,Azul,1:01.00,30,8,61");
 		GetSetPlayerPrefs.SetDificultadGeneral(2, 3, 1);
+		Host.Spawn<newUI_GenericToggleButton>("RaceLine").Toggle("RACELINE");
 		Application.Quit();
 		GameManager.cochesTemporada.Clear();
 		GameManager.primeraCamaraIniciada = false;
@@ -71,6 +71,7 @@ public class DatosGuardadosTests
 		Assert.Equal(("Ana", 1, 2, "Rojo", "1:00.50", 25, 10, 60.5f), (ana.nombreConductor, ana.posCarrera, ana.posClasificatoria, ana.nombreEquipo, ana.tiempoCarrera, ana.puntosClasificatoria, ana.puntosCarrera, ana.tiempoCarreraFloat));
 		Assert.Equal(("Luis", 30, 61f), (luis.nombreConductor, luis.puntosClasificatoria, luis.tiempoCarreraFloat));
 		Assert.Equal((2, 3, 1), (GameManager.Dificultad_General, GameManager.victoriasConsecutivas, GameManager.derrotasConsecutivas));
+		Assert.Equal(1, GameManager.showRaceLine);
 	}
 
 	[Fact]

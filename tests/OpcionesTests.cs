@@ -68,6 +68,9 @@ public class OpcionesTests
 		Assert.True(o.canvasEntrada.activeSelf);
 		Assert.False(o.gameObject.activeSelf);
 		Assert.Equal(100, GameManager.buttonBackState);
+		Application.Quit();
+		Juego.Arrancar(conservarDatos: true);
+		Assert.Equal("Graphics: Normal", Opciones.OpcionesScript.textGraficos.text);
 	}
 
 	[Fact]
