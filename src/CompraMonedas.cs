@@ -100,6 +100,7 @@ public class CompraMonedas : MonoBehaviour {
             // buttonBackState tells the back button which panel is now in front. Each scene branch
             // sets the code of the menu it returns to.
             GameManager.buttonBackState = 101; //IDs panel main menu
+            ActualizaMenuSuperior.estoyClicando=false;
 		}
 		else if(Application.loadedLevelName == "MainMenu_Campeonatos"){
 			LoadCampeonatos.LoadCampeonatosScript.ReleaseCamera();

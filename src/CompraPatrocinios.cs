@@ -89,6 +89,7 @@ public class CompraPatrocinios : MonoBehaviour {
 		if(Application.loadedLevelName == "Entrada"){
 			canvasOpciones.enabled = true;
 			GameManager.buttonBackState = 101; //IDs panel main menu
+			ActualizaMenuSuperior.estoyClicando=false;
 		}
 		else if(Application.loadedLevelName == "MainMenu_Campeonatos"){
 			canvasMenuCampeonato.SetActive(true);

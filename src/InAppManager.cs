@@ -539,8 +539,7 @@ public class InAppManager : MonoBehaviourGUI
 
     public void Restore_purchases()
     {
-       
-
+        Cargar_productos();
     }
 
 

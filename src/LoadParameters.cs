@@ -926,7 +926,11 @@ public class LoadParameters : MonoBehaviour
             AlertEventos.Alerta("No_Hay_Videos_DIsponibles", IdiomaManager.IdiomaKey("No_Hay_Videos_DIsponibles_Ver_un_Chartboost1"), false, "Aceptar", "Cancelar", "CB_inertitial_patrocinios");
         }
         else
-            AlertEventos.Alerta("No_Hay_Videos_DIsponibles", IdiomaManager.IdiomaKey("No_Hay_Videos_DIsponibles_Desc"), false, "Tienda", "Aceptar", "NoHayPatrocinios");
+        {
+            // A season race or a stage with a required sponsor cannot be played without one.
+            bool obligado = GameManager.Tipo_carrera_actual == GameManager.Tipos_Carrera.Temporada || datosTorneo[numStage].patrocinioObligatorio > 0;
+            AlertEventos.Alerta("No_Hay_Videos_DIsponibles", IdiomaManager.IdiomaKey("No_Hay_Videos_DIsponibles_Desc"), false, "Tienda", "Aceptar", obligado ? "NoHayPatrociniosYEstasObligado" : "NoHayPatrocinios");
+        }
 
     }
 

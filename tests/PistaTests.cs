@@ -618,6 +618,16 @@ public class PistaTests
 	}
 
 	[Fact]
+	public void AutoRotate_TurnsByItsSpeedsInDegreesPerSecond()
+	{
+		Carrera.Nueva();
+		var aspa = new GameObject("Aspa");
+		aspa.AddComponent<autoRotate>().yRotVelocity = 90;
+		Host.Step(0.5f);
+		Assert.Equal(45f, aspa.transform.eulerAngles.y, 3);
+	}
+
+	[Fact]
 	public void RagdollForce_PushesUpOnceAtStart()
 	{
 		Carrera.Nueva();

@@ -338,17 +338,24 @@ public class TiendaTests
 	}
 
 	[Fact]
-	public void RestaurarCompraCierraLaTiendaDePatrocinios()
+	public void RestaurarDesdeLaBarraAcreditaLaMembresiaCierraLaTiendaYLaBarraVuelveAResponder()
 	{
 		Arrancar();
 		CompraPatrocinios p = TiendaPatrocinios();
-		Opciones opciones = GameObject.Find("Opciones").GetComponent<Opciones>();
-		opciones.Tienda_Patrocinios = p.gameObject;
-		opciones.BotonConfiguracion("PATROCINIO");
+		CompraMonedas m = TiendaMonedas();
+		ActualizaMenuSuperior barra = ActualizaMenuSuperior.ActualizaMenuSuperiorScript;
+		(barra.canvasPatrocinios, barra.canvasMonedas) = (p.gameObject, m.gameObject);
+		p.gameObject.SetActive(false);
+		m.gameObject.SetActive(false);
+		ActualizaMenuSuperior.estoyClicando = false;
+		barra.buttonAction("PATROCINIOS");
 		Host.Step();
+		GoogleIAB.AddPurchaseForTest("mdlifemember");
 		p.RestorePurchase();
+		Assert.Equal(10000000, GameManager.patrocinios);
 		Assert.False(p.gameObject.activeSelf);
-		Assert.True(opciones.GetComponent<Canvas>().enabled);
 		Assert.Equal(101, GameManager.buttonBackState);
+		barra.buttonAction("MONEDAS");
+		Assert.True(m.gameObject.activeSelf);
 	}
 }

@@ -280,6 +280,11 @@ public class TorneosTests
 			Assert.Equal(IdiomaManager.IdiomaKey("Patrocinio_Obligatorio"), CampeonatosTests.CuerpoAlerta());
 			Assert.Equal(("IrTiendaPatrocinios", 205), (AlertEventos.Alert_event, GameManager.buttonBackState));
 			Assert.False(escena.canvas.enabled);
+			AlertEventos.AlertEventosScript.Alerta_event(2);
+			Assert.Equal("NoHayPatrociniosYEstasObligado", AlertEventos.Alert_event);
+			AlertEventos.AlertEventosScript.Alerta_event(2);
+			Assert.True(escena.canvas.enabled);
+			Assert.Equal("MainMenu_Torneos", Application.loadedLevelName);
 
 			LoadParameters.numStage = 1;
 			escena.SetPlay();
@@ -346,6 +351,8 @@ public class TorneosTests
 		escena.SetPlay();
 		Assert.Equal(IdiomaManager.IdiomaKey("Patrocinio_Obligatorio"), CampeonatosTests.CuerpoAlerta());
 		Assert.Equal("IrTiendaPatrocinios", AlertEventos.Alert_event);
+		AlertEventos.AlertEventosScript.Alerta_event(2);
+		Assert.Equal("NoHayPatrociniosYEstasObligado", AlertEventos.Alert_event);
 
 		GameManager.patrocinios = 1;
 		LoadParameters.numStage = 1;
