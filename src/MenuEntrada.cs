@@ -62,6 +62,25 @@ public class MenuEntrada : MonoBehaviour
 			ActualizaMenuSuperior.ActualizaMenuSuperiorScript.Actualiza_Datos();
 	}
 
+	/// <summary>Championships button: fades to the championship menu.</summary>
+	public void GoCampeonatos()
+	{
+		GameManager.buttonBackState = 201;
+		FadeScenes.FadeScenesscript.fadein("CAMPEONATO");
+	}
+
+	/// <summary>
+	/// Season button: the season's grid holds current cars, so a decade left by an earlier
+	/// championship is set back to "Actual".
+	/// </summary>
+	public void GoTemporada()
+	{
+		GameManager.Tipo_carrera_actual = GameManager.Tipos_Carrera.Temporada;
+		GameManager.decada = "Actual";
+		GameManager.buttonBackState = 203;
+		FadeScenes.FadeScenesscript.fadein("TORNEO");
+	}
+
 	public void ShowSeleccionDificultad()
 	{
 		canvasSeleccionDificultad.SetActive(true);

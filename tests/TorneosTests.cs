@@ -131,6 +131,29 @@ public class TorneosTests
 	}
 
 	[Fact]
+	public void TheEntryMenuOpensTheChampionshipsAndAfterADecadeChampionshipTheSeason()
+	{
+		Juego.Arrancar();
+		for (int n = 1; n <= 4; n++) PlayerPrefs.SetString("Campeonato_" + n, "3,60,3,60,3,60");
+		MenuEntrada.MenuEntradaScript.GoCampeonatos();
+		Host.Run(1);
+		Assert.Equal("MainMenu_Campeonatos", Application.loadedLevelName);
+		Campeonato(6).CloseTorneos();
+		Host.Run(1);
+		CampeonatosTests.Escena();
+		ActualizaMenuSuperior.ActualizaMenuSuperiorScript.BackWindow();
+		Host.Run(1);
+		Assert.Equal("Entrada", Application.loadedLevelName);
+
+		MenuEntrada.MenuEntradaScript.GoTemporada();
+		Host.Run(1);
+		Assert.Equal(("MainMenu_Torneos", GameManager.Tipos_Carrera.Temporada), (Application.loadedLevelName, GameManager.Tipo_carrera_actual));
+		LoadParameters escena = Escena();
+		Assert.Equal("stagePrefabNightDryTemp", CameraMainMenu.stages[0].tag);
+		Assert.Equal(Vehiculos(escena, "cars")[17].name + "(Clone)", EnParrilla(0, 1));
+	}
+
+	[Fact]
 	public void TheBikeEditionPlacesItsBikesOnTheBikeSlots()
 	{
 		try
