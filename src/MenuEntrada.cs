@@ -77,7 +77,6 @@ public class MenuEntrada : MonoBehaviour
 	{
 		GameManager.Tipo_carrera_actual = GameManager.Tipos_Carrera.Temporada;
 		GameManager.decada = "Actual";
-		GameManager.buttonBackState = 203;
 		FadeScenes.FadeScenesscript.fadein("TORNEO");
 	}
 
