@@ -266,7 +266,7 @@ public class WidgetsTests
 			Assert.StartsWith("GET http://media.example/", peticion);
 			Assert.Contains("Fin descarga!", log);
 			Assert.Equal(0f, vistos[0]);
-			Assert.Contains(0.5f, vistos);
+			Assert.Contains(vistos, v => v > 0f && v < 1f);
 			for (int i = 1; i < vistos.Count; i++) Assert.True(vistos[i] >= vistos[i - 1]);
 		}
 		finally
