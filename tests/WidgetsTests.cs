@@ -234,7 +234,8 @@ public class WidgetsTests
 		var servidor = new TcpListener(IPAddress.Loopback, 0);
 		servidor.Start();
 		string peticion = null;
-		Task sirve = Task.Run(() =>
+		var parcial = new ManualResetEventSlim();
+		Task.Run(() =>
 		{
 			using (TcpClient cliente = servidor.AcceptTcpClient())
 			{
@@ -243,7 +244,9 @@ public class WidgetsTests
 				peticion = lector.ReadLine();
 				while (!string.IsNullOrEmpty(lector.ReadLine())) { }
 				red.Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 4000\r\nConnection: close\r\n\r\n"));
-				for (int i = 0; i < 4; i++) { Thread.Sleep(150); red.Write(new byte[1000]); red.Flush(); }
+				red.Write(new byte[1000]);
+				parcial.Wait(10000);
+				red.Write(new byte[3000]);
 			}
 		});
 		IWebProxy proxy = HttpClient.DefaultProxy;
@@ -255,13 +258,14 @@ public class WidgetsTests
 			string log = Salida.De(() =>
 			{
 				var reloj = Stopwatch.StartNew();
-				int despues = 0;
-				while (reloj.ElapsedMilliseconds < 5000 && (!sirve.IsCompleted || despues++ < 50))
+				do
 				{
 					Host.Step();
 					vistos.Add(p.barraProgreso.fillAmount);
+					if (vistos[vistos.Count - 1] > 0f) parcial.Set();
 					Thread.Sleep(5);
 				}
+				while (reloj.ElapsedMilliseconds < 20000 && Host.coroutines.Count > 0);
 			});
 			Assert.StartsWith("GET http://media.example/", peticion);
 			Assert.Contains("Fin descarga!", log);
