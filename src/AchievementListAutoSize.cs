@@ -47,8 +47,10 @@ public class AchievementListAutoSize : MonoBehaviour {
 	{
 		if(tengoQueRecargarListaLogros)
 		{
-			// Cleared after rebuilding, so each request rebuilds once.
-			creaLogros (numLogros);
+			// Cleared after rebuilding, so each request rebuilds once; the old rows go first and
+			// Start sets the height again.
+			foreach (Transform fila in contentRect) Destroy (fila.gameObject);
+			Start ();
 			tengoQueRecargarListaLogros = false;
 		}
 

@@ -136,7 +136,7 @@ public class LogrosTests
 			AchievementListAutoSize.tengoQueRecargarListaLogros = true;
 			Host.Step();
 			Host.Step();
-			Assert.Equal(76, lista.contentRect.childCount);
+			Assert.Equal(38, lista.contentRect.childCount);
 			Assert.False(AchievementListAutoSize.tengoQueRecargarListaLogros);
 
 			lista.CloseAchievementListAutoSize();
