@@ -39,14 +39,14 @@ public class BikeWheelCorrection : MonoBehaviour {
 		// eulerAngles.z is always in [0, 360). A roll of -35 reads as 325.
 		bikeAngle = transform.root.rotation.eulerAngles.z;
 		// Between 30 and 35 degrees (30 itself excluded), the right wheels take min and the left
-		// wheels take max.
+		// wheels take max; the mirrored lean, 325 up to 330 (330 excluded), the other way round.
 		if(bikeAngle > 30  && bikeAngle <= 35)
 		{
 			FRvec = new Vector3(FRvecO.x,min,FRvecO.z);
 			RRvec = new Vector3(RRvecO.x,min,RRvecO.z);
 			FLvec = new Vector3(FLvecO.x,max,FLvecO.z);
 			RLvec = new Vector3(RLvecO.x,max,RLvecO.z);
-		}else if(bikeAngle == 325){
+		}else if(bikeAngle >= 325 && bikeAngle < 330){
 			FRvec = new Vector3(FRvecO.x,max,FRvecO.z);
 			RRvec = new Vector3(RRvecO.x,max,RRvecO.z);
 			FLvec = new Vector3(FLvecO.x,min,FLvecO.z);

@@ -202,13 +202,14 @@ public class CocheTests
 	}
 
 	[Fact]
-	public void BikeWheelCorrection_LeansOnlyAbove30UpTo35OrAtExactly325_ElseOri()
+	public void BikeWheelCorrection_LeansOnlyAbove30UpTo35OrFrom325Below330_ElseOri()
 	{
 		var b = Correccion(out GameObject moto);
 		Alturas(b, moto, 30, 0.5f, 0.5f);
 		Alturas(b, moto, 35, 0.2f, 0.8f);
 		Alturas(b, moto, 36, 0.5f, 0.5f);
-		Alturas(b, moto, -34, 0.5f, 0.5f);
+		Alturas(b, moto, -34, 0.8f, 0.2f); // reads 326
+		Alturas(b, moto, -29, 0.5f, 0.5f);
 	}
 
 	// ---- RestartRace ----
