@@ -361,9 +361,9 @@ public class CameraMainMenu : MonoBehaviour {
     }
 
     public void CameraMoveLeft() {
-        // The bounds check here keeps nuevoDestino from pointing before the first stage;
-        // CameraMoveRight does the same at the last stage.
-        if (LoadParameters.numStage <= 0)
+        // The bounds check here keeps nuevoDestino from pointing before the first stage (in the
+        // championship menu, the first championship); CameraMoveRight does the same at the last stage.
+        if (levelIsCampeonatos ? LoadCampeonatos.numChampionship <= 0 : LoadParameters.numStage <= 0)
             return;
         AudioManager.AudioM.PlayAudio("Click", 1, 1);
         clickRight = true;
