@@ -70,7 +70,7 @@ public class powUpCube : MonoBehaviour {
 	/// </summary>
 	public void SonidoPw(int pwi)
 	{
-		if (!GameManager.Sonido_Status) {
+		if (GameManager.Sonido_Status) {
 			audio.clip = PwSounds[pwi];
 			audio.Play();
 		}

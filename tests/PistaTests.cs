@@ -95,7 +95,7 @@ public class PistaTests
 	}
 
 	[Fact]
-	public void PowUpCube_PickupSoundFollowsTheFlagAndSonidoPwPlaysThePickedClipOnlyWithTheFlagOff()
+	public void PowUpCube_PickupSoundFollowsTheFlagAndSonidoPwPlaysThePickedClipOnlyWithTheFlagOn()
 	{
 		var caja = Caja();
 		try
@@ -104,14 +104,13 @@ public class PistaTests
 			Host.Step();
 			Assert.False(caja.powCogido.enabled);
 			caja.SonidoPw(1);
-			Assert.Equal("Pw1", caja.audio.clip.name);
-			Assert.True(caja.audio.isPlaying);
+			Assert.False(caja.audio.isPlaying);
 			GameManager.Sonido_Status = true;
 			Host.Step();
 			Assert.True(caja.powCogido.enabled);
-			caja.audio.Stop();
-			caja.SonidoPw(0);
-			Assert.False(caja.audio.isPlaying);
+			caja.SonidoPw(1);
+			Assert.Equal("Pw1", caja.audio.clip.name);
+			Assert.True(caja.audio.isPlaying);
 		}
 		finally { GameManager.Sonido_Status = true; }
 	}
