@@ -21,11 +21,12 @@ public class aleronScript : MonoBehaviour {
 
 	/// <summary>
 	/// Hides this part and leaves an unparented copy at the same pose, with its own Rigidbody and
-	/// DestroyThisTimed.
+	/// DestroyThisTimed, and without this script, so the copy does not detach again.
 	/// </summary>
 	void desacoplar(){
 		instancia = (GameObject)Instantiate (gameObject, gameObject.transform.position, gameObject.transform.rotation);
 		gameObject.SetActive (false);
+		Destroy (instancia.GetComponent<aleronScript>());
 		instancia.gameObject.AddComponent <DestroyThisTimed>();
 		instancia.gameObject.AddComponent <Rigidbody>();
 		instancia.transform.parent=null;

@@ -463,6 +463,10 @@ public class PistaTests
 		Assert.Equal(new Vector3(3, 1, -2), suelto.transform.position);
 		Assert.True(suelto.GetComponent<Rigidbody>() != null);
 		Assert.True(suelto.GetComponent<DestroyThisTimed>() != null);
+		Host.Step();
+		suelto.SendMessage("OnCollisionEnter", new Collision(new GameObject("Muro") { tag = "scenario" }), SendMessageOptions.DontRequireReceiver);
+		Assert.True(suelto.activeSelf);
+		Assert.True(GameObject.Find("Aleron(Clone)(Clone)") == null);
 		Host.Run(5.1f);
 		Assert.True(GameObject.Find("Aleron(Clone)") == null);
 	}
