@@ -1,3 +1,4 @@
+#if UNITY_ANDROID && !UNITY_5 || UNITY_ANDROID && UNITY_5 &&!UNITY_5_0&& !UNITY_5_1 || UNITY_ANDROID && UNITY_5 &&!UNITY_5_1&& !UNITY_5_0 || UNITY_ANDROID && UNITY_5 &&!UNITY_5_2&& !UNITY_5_0 || UNITY_ANDROID && UNITY_5 &&!UNITY_5_2&& !UNITY_5_0&& !UNITY_5_1 || UNITY_ANDROID && UNITY_5 &&!UNITY_5_0&& !UNITY_5_2 || UNITY_ANDROID && UNITY_5 &&!UNITY_5_1&& !UNITY_5_2 || UNITY_ANDROID && UNITY_5 &&!UNITY_5_1&& !UNITY_5_2&& !UNITY_5_0 || UNITY_ANDROID && UNITY_5 &&!UNITY_5_2&& !UNITY_5_1||UNITY_ANDROID && UNITY_5
 namespace GooglePlayGames.Native
 {
     /// <summary>
@@ -25,3 +26,4 @@ namespace GooglePlayGames.Native
         }
     }
 }
+#endif
