@@ -160,14 +160,14 @@ public class AlertEventos : MonoBehaviour {
 	/// </summary>
 	public void Alerta_event(int e){
 
-        if (btnums == 0)
+        if (GameManager.Sonido_Status)
         {
-            if (GameManager.Sonido_Status)
+            if (btnums == 0)
             {
                 AudioManager.AudioM.PlayAudio("Back", 1, 1);
                 
             }
-            else if (GameManager.Sonido_Status)
+            else
             {
                 AudioManager.AudioM.PlayAudio("Click", 1, 1);
             }
