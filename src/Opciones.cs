@@ -195,13 +195,13 @@ public class Opciones : MonoBehaviour
 
     /// <summary>
     /// Dispatches a UI button by the string set in the inspector. An unknown action only plays the
-    /// click sound and does nothing else.
+    /// click sound, when sound is on, and does nothing else.
     /// </summary>
     public void BotonConfiguracion(string buttonAction)
     {
-        // This click plays even when sound is off, and ShowPantalla may add a second click for the
-        // same press.
-        AudioManager.AudioM.PlayAudio("Click", 1f, 1f);
+        // ShowPantalla may add a second click for the same press.
+        if (GameManager.Sonido_Status)
+            AudioManager.AudioM.PlayAudio("Click", 1f, 1f);
 
         switch (buttonAction)
         {
