@@ -31,6 +31,8 @@ public class Progreso : MonoBehaviour {
 
 			yield return null;
 		}
+		barraProgreso.fillAmount = wwwPiloto.progress;
+		wwwPiloto.Dispose();
 		
 		Debug.Log ("Fin descarga!");
 	}

@@ -209,7 +209,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>A real download over HTTP (through the proxy that HttpClient.DefaultProxy or the machine sets), with its progress.</summary>
-	public class WWW
+	public class WWW : IDisposable
 	{
 		volatile bool m_Done;
 		float m_Progress;
@@ -244,6 +244,8 @@ namespace UnityEngine
 		public float progress { get { return m_Progress; } }
 		/// <summary>Escapes a text for a URL, spaces as '+'.</summary>
 		public static string EscapeURL(string s) { return WebUtility.UrlEncode(s); }
+		/// <summary>The download's own connection is closed when it ends; nothing else is held.</summary>
+		public void Dispose() { }
 	}
 
 	/// <summary>No Java VM here: keeps the class name it was made for.</summary>
