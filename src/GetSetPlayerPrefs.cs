@@ -426,8 +426,7 @@ public class GetSetPlayerPrefs : MonoBehaviour
         }
         if (PlayerPrefs.HasKey("logroDailyCompletado"))
         {
-            int num = PlayerPrefs.GetInt("logroDailyCompletado");
-            if (num == 0)
+            if (PlayerPrefs.GetInt("logroDailyCompletado") == 0)
             {
                 DailyAchievement.logroDailyCompletado = false;
             }
@@ -463,18 +462,18 @@ public class GetSetPlayerPrefs : MonoBehaviour
             // Needs at least 8 comma-separated integers, for example "0,0,0,0,0,0,0,0". With fewer
             // fields, int.Parse or the index throws and the rest of the load is skipped. On first
             // run only the key is written; puntosCorredores keeps whatever it already holds.
-            string[] array = PlayerPrefs.GetString("PuntosTemporada").Split(new char[]
+            string[] puntos = PlayerPrefs.GetString("PuntosTemporada").Split(new char[]
             {
                 char.Parse(",")
             });
-            GameManager.puntosCorredores[0] = int.Parse(array[0]);
-            GameManager.puntosCorredores[1] = int.Parse(array[1]);
-            GameManager.puntosCorredores[2] = int.Parse(array[2]);
-            GameManager.puntosCorredores[3] = int.Parse(array[3]);
-            GameManager.puntosCorredores[4] = int.Parse(array[4]);
-            GameManager.puntosCorredores[5] = int.Parse(array[5]);
-            GameManager.puntosCorredores[6] = int.Parse(array[6]);
-            GameManager.puntosCorredores[7] = int.Parse(array[7]);
+            GameManager.puntosCorredores[0] = int.Parse(puntos[0]);
+            GameManager.puntosCorredores[1] = int.Parse(puntos[1]);
+            GameManager.puntosCorredores[2] = int.Parse(puntos[2]);
+            GameManager.puntosCorredores[3] = int.Parse(puntos[3]);
+            GameManager.puntosCorredores[4] = int.Parse(puntos[4]);
+            GameManager.puntosCorredores[5] = int.Parse(puntos[5]);
+            GameManager.puntosCorredores[6] = int.Parse(puntos[6]);
+            GameManager.puntosCorredores[7] = int.Parse(puntos[7]);
         }
         else
         {
@@ -485,22 +484,22 @@ public class GetSetPlayerPrefs : MonoBehaviour
         // to the list that cochesTemporada already holds.
         if (PlayerPrefs.HasKey("CocheTemporadaClase"))
         {
-            string @string = PlayerPrefs.GetString("CocheTemporadaClase");
-            if (@string != string.Empty && @string.Length > 0)
+            string cochesGuardados = PlayerPrefs.GetString("CocheTemporadaClase");
+            if (cochesGuardados != string.Empty && cochesGuardados.Length > 0)
             {
-                string[] array2 = @string.Split(new char[]
+                string[] coches = cochesGuardados.Split(new char[]
                 {
                     char.Parse("¢")
                 });
                 for (int i = 0; i < 8; i++)
                 {
-                    if (i < array2.Length)
+                    if (i < coches.Length)
                     {
-                        string[] array3 = array2[i].Split(new char[]
+                        string[] campos = coches[i].Split(new char[]
                         {
                             char.Parse(",")
                         });
-                        GameManager.cochesTemporada.Add(new CocheTemporadaStats(array3[0], int.Parse(array3[1]), int.Parse(array3[2]), array3[3], array3[4], int.Parse(array3[5]), int.Parse(array3[6]), float.Parse(array3[7])));
+                        GameManager.cochesTemporada.Add(new CocheTemporadaStats(campos[0], int.Parse(campos[1]), int.Parse(campos[2]), campos[3], campos[4], int.Parse(campos[5]), int.Parse(campos[6]), float.Parse(campos[7])));
                     }
                 }
             }
@@ -593,10 +592,9 @@ public class GetSetPlayerPrefs : MonoBehaviour
         string text = stars[0].ToString("0") + "," + records[0].ToString();
         for (int i = 1; i < end; i++)
         {
-            string text2 = text;
             text = string.Concat(new string[]
             {
-                text2,
+                text,
                 ",",
                 stars[i].ToString("0"),
                 ",",
@@ -615,10 +613,9 @@ public class GetSetPlayerPrefs : MonoBehaviour
         string text = position[0].ToString("0") + "," + points[0].ToString() + "," + record[0].ToString();
         for (int i = 1; i < end; i++)
         {
-            string text2 = text;
             text = string.Concat(new string[]
             {
-                text2,
+                text,
                 ",",
                 position[i].ToString("0"),
                 ",",
