@@ -19,8 +19,8 @@ public class GrabaUltimaFechaOnQuit : MonoBehaviour
     {
         if (PlayerPrefs.HasKey("UltimaFechaDeHotRace"))
         {
-            long system_Binary = Convert.ToInt64(PlayerPrefs.GetString("UltimaFechaDeHotRace"));
-            GrabaUltimaFechaOnQuit.ultimaFechaDeHotRace = DateTime.FromBinary(system_Binary);
+            long fechaBinaria = Convert.ToInt64(PlayerPrefs.GetString("UltimaFechaDeHotRace"));
+            GrabaUltimaFechaOnQuit.ultimaFechaDeHotRace = DateTime.FromBinary(fechaBinaria);
         }
         else
         {
@@ -32,9 +32,9 @@ public class GrabaUltimaFechaOnQuit : MonoBehaviour
     /// Unity passes true when the app goes to background. The time is saved then and reloaded on
     /// resume.
     /// </summary>
-    private void OnApplicationPause(bool focusStatus)
+    private void OnApplicationPause(bool pauseStatus)
     {
-        if (focusStatus)
+        if (pauseStatus)
         {
             GrabaUltimaFechaOnQuit.GrabarUltimaFechaHotRace();
         }
