@@ -43,10 +43,10 @@ public class LoadCampeonatos : MonoBehaviour {
 	void Start(){
 		CameraMainMenu.ultimaPosicionDelTorneo = 0;
 		GameManager.buttonBackState = 201;
-		LoadJASONParameters();
+		LoadJSONParameters();
 	}
 	
-	private void LoadJASONParameters(){
+	private void LoadJSONParameters(){
 		
 		
 		TextAsset textAsset = new TextAsset ();

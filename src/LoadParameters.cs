@@ -207,10 +207,10 @@ public class LoadParameters : MonoBehaviour
         navigator.GetComponent<CameraMainMenu>().enabled = true;
         numPuntosTotales = 0;
         Time.timeScale = 1;
-        LoadJASONParameters();
+        LoadJSONParameters();
     }
 
-    private void LoadJASONParameters()
+    private void LoadJSONParameters()
     {
         TextAsset jsonTorneo = new TextAsset();
         if (GameManager.Tipo_carrera_actual == GameManager.Tipos_Carrera.Temporada)
@@ -306,18 +306,18 @@ public class LoadParameters : MonoBehaviour
             if (GameManager.debug_resetStarsRecords)
                 PlayerPrefs.DeleteKey(nombreCampeonato);
             if (PlayerPrefs.HasKey(nombreCampeonato))
-                LoadStartsRecords(nombreCampeonato);
+                LoadStarsRecords(nombreCampeonato);
             else
-                CreateStartsRecords(nombreCampeonato);
+                CreateStarsRecords(nombreCampeonato);
         }
 
         LoadScene(N);
     }
 
-    private void LoadStartsRecords(string nombreCampeonato)
+    private void LoadStarsRecords(string nombreCampeonato)
     {
-        string stringStartsAndRecords = PlayerPrefs.GetString(nombreCampeonato);
-        string[] numbers = stringStartsAndRecords.Split(new[] { ',' });
+        string stringStarsAndRecords = PlayerPrefs.GetString(nombreCampeonato);
+        string[] numbers = stringStarsAndRecords.Split(new[] { ',' });
         for (int i = 0; i < numStages; i++)
         {
             // Saved championship data is a flat "stars,record" pair per stage, so stage i reads
@@ -347,18 +347,18 @@ public class LoadParameters : MonoBehaviour
         GameManager.puntosTotales = numPuntosTotales;
     }
 
-    private void CreateStartsRecords(string nombreCampeonato)
+    private void CreateStarsRecords(string nombreCampeonato)
     {
-        // Writes one "0,0" pair per stage so LoadStartsRecords finds exactly numStages pairs; for
+        // Writes one "0,0" pair per stage so LoadStarsRecords finds exactly numStages pairs; for
         // 3 stages this gives "0,0,0,0,0,0".
-        string stringStartsAndRecords = "0,0";
+        string stringStarsAndRecords = "0,0";
         for (int i = 1; i < numStages; i++)
-                stringStartsAndRecords += ",0,0";
+                stringStarsAndRecords += ",0,0";
 
         // Grabamos el string con la estructura correcta
-        GetSetPlayerPrefs.SetGenericPlayerPrefString(nombreCampeonato, stringStartsAndRecords);
+        GetSetPlayerPrefs.SetGenericPlayerPrefString(nombreCampeonato, stringStarsAndRecords);
         // Cargamos los datos
-        LoadStartsRecords(nombreCampeonato);
+        LoadStarsRecords(nombreCampeonato);
     }
 
     private void CreateTemporada()
