@@ -88,14 +88,11 @@ public class CameraMainMenu : MonoBehaviour {
         if(transform.position.x > (numStages-1) * distanceBetweenStages)
             transform.position = new Vector3((numStages-1) * distanceBetweenStages, 0, 0); 
 
-        // clickLeft is set by CameraMoveRight and drives MoveNext, and clickRight is set by
-        // CameraMoveLeft and drives MovePrevious, so the flag names are the reverse of the key
-        // direction.
-        if (clickLeft) {
+        if (clickRight) {
             MoveNext();
         }
 
-        if (clickRight) {
+        if (clickLeft) {
             MovePrevious();
         }
 
@@ -224,7 +221,7 @@ public class CameraMainMenu : MonoBehaviour {
             }
         } else if (!GameManager.temporadaAcabada) {
             // Si la temporada no ha sido acabada lo llevo al que toca
-            numStage = (int)GameManager.nivelTemporada-1;
+            numStage = GameManager.nivelTemporada-1;
             // nivelTemporada is one-based, hence the -1 to get the stage index.
             transform.position = new Vector3((GameManager.nivelTemporada-1) * distanceBetweenStages, 0, 0);
         } else {
@@ -310,7 +307,7 @@ public class CameraMainMenu : MonoBehaviour {
             transform.position = Vector3.MoveTowards(transform.position, nuevoDestino, TIME_CHANGE_LEFT_RIGHT * Time.deltaTime);
 
             if (transform.position == nuevoDestino) {
-                clickLeft = false;
+                clickRight = false;
             }  
         }
 
@@ -319,12 +316,12 @@ public class CameraMainMenu : MonoBehaviour {
             // moving past the end.
             if (transform.position == new Vector3(distanceBetweenStages * (LoadCampeonatos.numChampionships-1), 0, 0)) {
                 transform.position = new Vector3(distanceBetweenStages * LoadCampeonatos.numChampionship, 0, 0);
-                clickLeft = false;
+                clickRight = false;
             } else {
                 transform.position = Vector3.MoveTowards(transform.position,new Vector3(distanceBetweenStages * (LoadCampeonatos.numChampionship + 1), 0, 0), TIME_CHANGE_LEFT_RIGHT * Time.deltaTime);
             
                 if (transform.position == new Vector3(distanceBetweenStages * (LoadCampeonatos.numChampionship + 1), 0, 0)) {
-                    clickLeft = false;
+                    clickRight = false;
                 }
             }  
         }
@@ -339,7 +336,7 @@ public class CameraMainMenu : MonoBehaviour {
             transform.position = Vector3.MoveTowards(transform.position, nuevoDestino, TIME_CHANGE_LEFT_RIGHT * Time.deltaTime);
 
             if (transform.position == nuevoDestino) {
-                clickRight = false;
+                clickLeft = false;
             }  
         }
 
@@ -347,7 +344,7 @@ public class CameraMainMenu : MonoBehaviour {
             transform.position = Vector3.MoveTowards(transform.position, new Vector3(distanceBetweenStages * (LoadCampeonatos.numChampionship - 1), 0, 0), TIME_CHANGE_LEFT_RIGHT * Time.deltaTime);
 
             if (transform.position == new Vector3(distanceBetweenStages * (LoadCampeonatos.numChampionship - 1), 0, 0)) {
-                clickRight = false;
+                clickLeft = false;
             }   
         }
     }
@@ -366,7 +363,7 @@ public class CameraMainMenu : MonoBehaviour {
         if (levelIsCampeonatos ? LoadCampeonatos.numChampionship <= 0 : LoadParameters.numStage <= 0)
             return;
         AudioManager.AudioM.PlayAudio("Click", 1, 1);
-        clickRight = true;
+        clickLeft = true;
         nuevoDestino = new Vector3(distanceBetweenStages * (LoadParameters.numStage - 1), 0, 0);
     }
 
@@ -374,7 +371,7 @@ public class CameraMainMenu : MonoBehaviour {
         if (LoadParameters.numStage >= LoadParameters.numStages - 1)
             return;
         AudioManager.AudioM.PlayAudio("Click", 1, 1);
-        clickLeft = true;
+        clickRight = true;
         nuevoDestino = new Vector3(distanceBetweenStages * (LoadParameters.numStage + 1), 0, 0);
     }
 }
