@@ -251,7 +251,4 @@ public class ActualizaMenuSuperior : MonoBehaviour
 		
 		
 	}
-	
-	static Dictionary<string, int> tv;
-	static Dictionary<string, int> tw;
 }

@@ -47,9 +47,6 @@ public class AlertEventos : MonoBehaviour {
 
 	public static int btnums;
 
-	private static Dictionary<string,int> uh;
-	private static Dictionary<string,int> ui;
-
 	/// <summary>
 	/// Shows the shared dialog and remembers the event name for Alerta_event. An empty btn1 gives a
 	/// one-button layout. The title goes through IdiomaManager, but the body text is shown exactly
