@@ -706,29 +706,29 @@ public class Opciones : MonoBehaviour
         string calidad = string.Empty;
         if (Configuracion.calidadAutomatica == 1)
         {
-            return IdiomaManager.IdiomaKey("Auto").ToString() + " (" + (Configuracion.quality + 1).ToString() + "/5)";
+            return IdiomaManager.IdiomaKey("Auto") + " (" + (Configuracion.quality + 1).ToString() + "/5)";
         }
         else
         {
             switch (Configuracion.quality)
             {
                 case 0:
-                    calidad = IdiomaManager.IdiomaKey("Baja").ToString();
+                    calidad = IdiomaManager.IdiomaKey("Baja");
                     break;
                 case 1:
-                    calidad = IdiomaManager.IdiomaKey("Normal").ToString();
+                    calidad = IdiomaManager.IdiomaKey("Normal");
                     break;
                 case 2:
-                    calidad = IdiomaManager.IdiomaKey("Alta").ToString();
+                    calidad = IdiomaManager.IdiomaKey("Alta");
                     break;
                 case 3:
-                    calidad = IdiomaManager.IdiomaKey("Ultra").ToString();
+                    calidad = IdiomaManager.IdiomaKey("Ultra");
                     break;
                 case 4:
-                    calidad = IdiomaManager.IdiomaKey("Ultra").ToString() + "+";
+                    calidad = IdiomaManager.IdiomaKey("Ultra") + "+";
                     break;
                 default:
-                    calidad = IdiomaManager.IdiomaKey("Ultra").ToString();
+                    calidad = IdiomaManager.IdiomaKey("Ultra");
                     break;
             }
             return calidad;

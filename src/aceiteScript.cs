@@ -32,11 +32,11 @@ public class aceiteScript : MonoBehaviour {
 			{
 				if(StartGame.MiniBikers)
 				{
-					(other.GetComponent<carComponent>() as carComponent).hePisadoMantequilla = true;
-					(other.GetComponent<carComponent>() as carComponent).Tm_mantequilla = 0;
+					other.GetComponent<carComponent>().hePisadoMantequilla = true;
+					other.GetComponent<carComponent>().Tm_mantequilla = 0;
 				}else{
-					(other.GetComponent<carComponent>() as carComponent).hePisadoAceite = true;
-					(other.GetComponent<carComponent>() as carComponent).Tm_aceite = 0;
+					other.GetComponent<carComponent>().hePisadoAceite = true;
+					other.GetComponent<carComponent>().Tm_aceite = 0;
 				}
 			}
 
