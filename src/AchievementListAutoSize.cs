@@ -82,8 +82,8 @@ public class AchievementListAutoSize : MonoBehaviour {
 			// The prefab needs these four named children, or the GetComponent call fails on a
 			// null.
 			Text tituloLogroObj = logroObj [i].transform.FindChild ("TituloLogro").GetComponent<Text> ();
-			Text descLogorObj = logroObj [i].transform.FindChild ("DescripcionLogro").GetComponent<Text> ();
-			Text progressLogorObj = logroObj [i].transform.FindChild ("ProgresoLogro").GetComponent<Text> ();
+			Text descLogroObj = logroObj [i].transform.FindChild ("DescripcionLogro").GetComponent<Text> ();
+			Text progressLogroObj = logroObj [i].transform.FindChild ("ProgresoLogro").GetComponent<Text> ();
 			Image logoLogroObj = logroObj [i].transform.FindChild ("LogoLogro").GetComponent<Image>();
 
 
@@ -91,7 +91,7 @@ public class AchievementListAutoSize : MonoBehaviour {
 
 
 			tituloLogroObj.text = GameManager.listaLogros [i].title;
-			descLogorObj.text = GameManager.listaLogros [i].description;
+			descLogroObj.text = GameManager.listaLogros [i].description;
 
 
 			// Both sprite arrays are indexed like listaLogros and need at least num entries.
@@ -114,17 +114,17 @@ public class AchievementListAutoSize : MonoBehaviour {
 
 
 
-				progressLogorObj.text = valorProgress.ToString () + "%";
+				progressLogroObj.text = valorProgress.ToString () + "%";
 
 			} else //si el logro no es progresivo
 			{
 				int valorDelProgresoDelLogro = StartGame.leeProgresoDelLogro (i);
 				// Targets of 1 or less show only 100% when met, otherwise 0%.
 				if (valorDelProgresoDelLogro >= GameManager.listaLogros [i].objetivoProgression) {
-					progressLogorObj.text = "100%";
+					progressLogroObj.text = "100%";
 				} else {
 				
-					progressLogorObj.text = "0%";
+					progressLogroObj.text = "0%";
 				}
 
 

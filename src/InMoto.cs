@@ -3,7 +3,7 @@ using UnityEngine;
 public class InMoto : MonoBehaviour
 {
 
-    IRDSLevelLoadVariables loadedStettings;
+    IRDSLevelLoadVariables loadedSettings;
 
     GameObject playerCar;
     public GameObject rpm;
@@ -61,9 +61,9 @@ public class InMoto : MonoBehaviour
 
     void Inicializar_Car()
     {
-        loadedStettings = FindObjectOfType(typeof(IRDSLevelLoadVariables)) as IRDSLevelLoadVariables;
+        loadedSettings = FindObjectOfType(typeof(IRDSLevelLoadVariables)) as IRDSLevelLoadVariables;
 
-        playerCar = GameObject.Find(loadedStettings.selectedCar + "(Clone)");
+        playerCar = GameObject.Find(loadedSettings.selectedCar + "(Clone)");
         carComp = playerCar.GetComponent<carComponent>();
     }
 }

@@ -33,7 +33,7 @@ public class powUpCube : MonoBehaviour {
 		if(other.gameObject.layer == 31 //P1
 		|| other.gameObject.layer == 8){ //IA
 			powCogido.Play();
-			swichPowUp(false);
+			switchPowUp(false);
 
 			StartCoroutine(RespawnPowUp());
 		}
@@ -42,7 +42,7 @@ public class powUpCube : MonoBehaviour {
 	/// <summary>
 	/// Disabling the collider as well keeps the box from being collected again while it is hidden.
 	/// </summary>
-	void swichPowUp(bool estado) {
+	void switchPowUp(bool estado) {
 		frame.renderer.enabled = estado;
 		questionMark.renderer.enabled = estado;
 		powUpCollider.enabled = estado;
@@ -62,7 +62,7 @@ public class powUpCube : MonoBehaviour {
 	IEnumerator RespawnPowUp() {
 		yield return new WaitForSeconds(3f);
 
-		swichPowUp(true);
+		switchPowUp(true);
 	}
 
 	/// <summary>
