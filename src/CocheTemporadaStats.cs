@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Sort order for season standings: more points ranks first, and equal points fall back to driver
-/// name in ordinal string order.
+/// name in the current culture's string order.
 /// </summary>
 public class CocheTemporadaStats : IComparable<CocheTemporadaStats> {
 
